@@ -1,0 +1,5 @@
+/// <summary>
+/// Empty class that declares no fields or methods.
+/// </summary>
+public class ToDo {
+}
