@@ -704,7 +704,7 @@ public class Car : MonoBehaviour
                 break;
 
             case "Ride_Double":
-                this.track.Set(this, TrackState.Begin);
+                this.track.Set(this, TrackState.Begin, this.track.transform);
                 break;
 
             case "Ride_DoubleLeft":
@@ -840,12 +840,12 @@ public class Car : MonoBehaviour
 
     public void SetTrackBegin(Track track)
     {
-        track.Set(this, TrackState.Begin);
+        track.Set(this, TrackState.Begin, track.transform);
     }
 
     public void SetTrackEnd(Track track)
     {
-        track.Set(this, TrackState.End);
+        track.Set(this, TrackState.End, track.transform);
     }
 
     public void SetTutorial(Transform obj)

@@ -23,7 +23,7 @@ public class Localization
 
     private static void Prepare(SystemLanguage language)
     {
-        mText = new string[(int)TranslateState.Count];
+        mText = new string[(int)TranslateState.None + 1];
         for (int index = 0; index < (int)TranslateState.Count; index++)
         {
             // "???" marks keys a language leaves unset; Test looks for this marker.
@@ -74,7 +74,7 @@ public class Localization
         // Polish serves as the reference for end punctuation, so the other languages are compared
         // against a copy of it.
         Prepare(SystemLanguage.Polish);
-        string[] text = new string[(int)TranslateState.Count];
+        string[] text = new string[mText.Length];
         mText.CopyTo(text, 0);
 
         Localization.TestEndLine(SystemLanguage.English, text);

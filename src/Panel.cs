@@ -150,7 +150,7 @@ public abstract class Panel : MonoBehaviour
 
 	}
 
-	protected void MovingOut(Panel panel, RectTransform content, RectTransform down, int direction)
+	protected void MovingOut(Panel panel, RectTransform content, RectTransform down, int direction = 1)
 	{
 		MovingOut();
 
