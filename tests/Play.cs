@@ -13,6 +13,8 @@ public sealed class Play
 
     public Play(string dataPath = null)
     {
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+        System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
         DataPath = dataPath ?? Directory.CreateTempSubdirectory("game-test-").FullName;
         Program.Start(DataPath);
         Wait(3);
@@ -67,4 +69,33 @@ public sealed class Play
     }
 
     public bool RestartShown => CanvasUI.GetPanel<PanelRestart>().IsVisible;
+
+    /// <summary>Drives the level just started to its end, where the next level begins.</summary>
+    public void FinishLevel()
+    {
+        int level = Game.Road.Level;
+        Drive(() => Game.Road.Level != level || RestartShown);
+        Assert.False(RestartShown, Screen);
+    }
+
+    /// <summary>Drives until the car crashes where the tap on the named piece is missed, and the restart screen shows.</summary>
+    public void Crash(string miss = "TurnRight")
+    {
+        Drive(() => RestartShown, miss: miss);
+        Wait(1);
+    }
+
+    public static string Text(string name, int n = 1)
+    {
+        foreach (var t in Host.Components<TMPro.TextMeshProUGUI>())
+            if (t.gameObject.activeInHierarchy && t.name == name && --n == 0) return t.text;
+        return null;
+    }
+
+    public static T Panel<T>() where T : class => CanvasUI.GetPanel<T>();
+}
+
+public static class Worlds
+{
+    public const int City = 1, OffRoad = 2, F1 = 3, Baby = 4;
 }
