@@ -76,6 +76,7 @@ namespace UnityEngine
         public static void Step(int frames = 1) { for (int i = 0; i < frames; i++) Frame(); }
         public static void Tap() { tapQueued = true; }
         public static void Gui(string text) { guiQueued = text; }
+        /// <summary>Runs the action in the next frame, after the coroutines: how the services answer.</summary>
         public static void Later(Action action) { later.Add(action); }
 
         /// <summary>The n-th (from 1) button in the hierarchy whose object, named without "(Clone)", is named so.</summary>
@@ -137,6 +138,8 @@ namespace UnityEngine
             inFrame = true;
             Time.Advance();
             tapped = tapQueued; tapQueued = false;
+            var due = later.ToArray();
+            later.Clear();
             guiClicked = guiQueued; guiQueued = null;
 
             CheckTriggers();
@@ -155,9 +158,7 @@ namespace UnityEngine
             }
             foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
             RunCoroutines();
-            var actions = later.ToArray();
-            later.Clear();
-            foreach (var a in actions) Guard(a);
+            foreach (var a in due) Guard(a);
             DG.Tweening.DOTween.Step(Time.deltaTime);
             foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
             foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI");
