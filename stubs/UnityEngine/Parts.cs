@@ -20,10 +20,11 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime => step * timeScale;
         public static float unscaledDeltaTime => step;
-        public static float time { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
-        internal static void Advance() { time += deltaTime; realtimeSinceStartup += step; }
-        internal static void Reset() { time = 0; realtimeSinceStartup = 0; timeScale = 1f; }
+        static double scaled, frames;
+        public static float time => (float)scaled;
+        public static float realtimeSinceStartup => (float)(frames / 60);
+        internal static void Advance() { scaled += deltaTime; frames++; }
+        internal static void Reset() { scaled = frames = 0; timeScale = 1f; }
     }
 
     public static class Input
