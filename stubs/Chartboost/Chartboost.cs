@@ -54,7 +54,11 @@ namespace ChartboostSDK
             didCompleteRewardedVideo = null;
         }
 
-        void Awake() { initialized = true; }
+        void Awake()
+        {
+            initialized = true;
+            Host.Later(() => didInitialize?.Invoke(true));
+        }
 
         public static bool isInitialized() => initialized;
         public static void setAutoCacheAds(bool autoCacheAds) { }

@@ -177,10 +177,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Rigidbody : Component
-    {
-        public bool isKinematic = true;
-    }
+    public sealed class Rigidbody : Component { }
 
     public sealed class AudioSource : Behaviour
     {
@@ -189,11 +186,10 @@ namespace UnityEngine
         public bool playOnAwake = true;
         public Audio.AudioMixerGroup outputAudioMixerGroup;
         public bool isPlaying { get; private set; }
-        public AudioClip lastShot { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         /// <summary>Placeholder clips last no time, so a one-shot leaves the source free.</summary>
-        public void PlayOneShot(AudioClip clip) { lastShot = clip; }
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     public sealed class CanvasGroup : Behaviour
@@ -203,7 +199,7 @@ namespace UnityEngine
         public bool blocksRaycasts = true;
     }
 
-    public enum TextureFormat { ARGB32 = 5, RGBA32 = 4 }
+    public enum TextureFormat { ARGB32 = 5 }
 
     public sealed class Texture2D : Object
     {
