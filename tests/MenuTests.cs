@@ -61,6 +61,20 @@ public class MenuTests
     }
 
     [Fact]
+    public void WithoutAUnityAdTheChartboostAdCounts()
+    {
+        var play = new Play();
+        Advertisement.Ready = false;
+        play.Click("Item", Worlds.Baby);
+        play.Click("AdsButton");
+        Assert.Equal("1/2", Play.Text("AdsCountText"));
+        Assert.Contains("Chartboost didCompleteRewardedVideo: reward 1 at location Default", Debug.History);
+        play.Click("AdsButton", wait: 2);
+        Assert.True(Parameters.GetWorld(WorldType.BabyRoad).Unlocked);
+        Assert.DoesNotContain("Unity Ads: showing rewardedVideo", Debug.History);
+    }
+
+    [Fact]
     public void PanelsSlideAndAGroupThatBlocksStopsClicks()
     {
         var play = new Play();

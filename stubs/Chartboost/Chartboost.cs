@@ -1,6 +1,6 @@
 // Stand-in for the Chartboost SDK (ChartboostSDK), an ad service: caching a location makes an ad
 // ready there and raises didCache*; showing it raises the events of an ad watched to its end, a frame
-// later, and uses it up. A test's own call may make it have no ad.
+// later, and uses it up (auto-caching brings the next). A test's own call may make it have no ad.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -28,7 +28,7 @@ namespace ChartboostSDK
     public class Chartboost : MonoBehaviour
     {
         static readonly HashSet<CBLocation> interstitials = new HashSet<CBLocation>(), videos = new HashSet<CBLocation>();
-        static bool initialized;
+        static bool initialized, autoCache;
 
         /// <summary>Whether the network has ads to give; only a test sets it.</summary>
         public static bool Available { get; set; } = true;
@@ -43,7 +43,7 @@ namespace ChartboostSDK
         internal static void Reset()
         {
             Available = true;
-            initialized = false;
+            initialized = autoCache = false;
             interstitials.Clear();
             videos.Clear();
             didInitialize = null;
@@ -61,7 +61,8 @@ namespace ChartboostSDK
         }
 
         public static bool isInitialized() => initialized;
-        public static void setAutoCacheAds(bool autoCacheAds) { }
+        /// <summary>With auto-caching on, a shown ad is followed by a new one at its location.</summary>
+        public static void setAutoCacheAds(bool autoCacheAds) { autoCache = autoCacheAds; }
         public static void setMediation(CBMediation mediation, string version) { }
 
         public static void cacheInterstitial(CBLocation location)
@@ -88,6 +89,7 @@ namespace ChartboostSDK
             {
                 if (shouldDisplayInterstitial != null && !shouldDisplayInterstitial(location)) return;
                 didCloseInterstitial?.Invoke(location);
+                if (autoCache) cacheInterstitial(location);
             });
         }
 
@@ -99,6 +101,7 @@ namespace ChartboostSDK
                 willDisplayVideo?.Invoke(location);
                 didCompleteRewardedVideo?.Invoke(location, 1);
                 didCloseRewardedVideo?.Invoke(location);
+                if (autoCache) cacheRewardedVideo(location);
             });
         }
     }
