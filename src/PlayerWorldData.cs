@@ -65,8 +65,8 @@ public class PlayerWorldData
 		get
 		{
 			// Shows Last+1 levels reached only while the world is unlocked, otherwise 0. Example:
-			// Last 4 of 20 roads gives "5 / 20".
-			return string.Format("{0} / {1}", ValueFormatter.FormatInt(worldData.Unlocked ? Last + 1 : 0), Levels.Length);
+			// Last 4 of 20 roads gives "5 / 20"; a finished world, Last 20, gives "20 / 20".
+			return string.Format("{0} / {1}", ValueFormatter.FormatInt(worldData.Unlocked ? Mathf.Min(Last + 1, Levels.Length) : 0), Levels.Length);
 		}
 	}
 

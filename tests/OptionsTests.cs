@@ -36,7 +36,7 @@ public class OptionsTests
         Game.Player.GetWorld(WorldType.CityRoad).Score = 1234;
         Game.Player.GetWorld(WorldType.BabyRoad).Score = 1000000;
         Game.Player.GetWorld(WorldType.CityRoad).Distance = 2500;
-        Game.Player.GetWorld(WorldType.CityRoad).Last = 2;
+        Game.Player.GetWorld(WorldType.CityRoad).Last = 3;
         Game.Player.GetWorld(WorldType.CityRoad).Levels[0] = true;
         play.Click("OptionsButton");
         play.Click("StatisticsButton");
