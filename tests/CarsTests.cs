@@ -3,12 +3,6 @@ using Xunit;
 
 public class CarsTests
 {
-    static string Driven()
-    {
-        foreach (Transform t in Game.Car.CarMesh.transform) if (t.gameObject.activeSelf) return t.name;
-        return null;
-    }
-
     [Fact]
     public void LockedCarUnlockedByAdsIsChosenAndDriven()
     {
@@ -34,7 +28,7 @@ public class CarsTests
         play.Click("BackButton");
         Assert.True(Play.Panel<PanelLevels>().IsVisible);
         play.Click("Button", 1);
-        Assert.Equal("Taxi", Driven());
+        Assert.Equal("Taxi", Play.Driven());
     }
 
     [Fact]

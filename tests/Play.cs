@@ -93,6 +93,14 @@ public sealed class Play
     }
 
     public static T Panel<T>() where T : class => CanvasUI.GetPanel<T>();
+
+    /// <summary>The name of the car shown under the car's mesh: the one being driven.</summary>
+    public static string Driven()
+    {
+        string shown = null;
+        foreach (Transform t in Game.Car.CarMesh.transform) if (t.gameObject.activeSelf) shown = shown == null ? t.name : shown + "+" + t.name;
+        return shown;
+    }
 }
 
 public static class Worlds

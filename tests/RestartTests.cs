@@ -12,12 +12,6 @@ public class RestartTests
         return play;
     }
 
-    static GameObject CarUnder(string name)
-    {
-        foreach (Transform t in Game.Car.CarMesh.transform) if (t.gameObject.activeSelf && t.name.StartsWith(name)) return t.gameObject;
-        return null;
-    }
-
     [Fact]
     public void DrivingCourseRestartsTheLevelWithTheCourseCar()
     {
@@ -28,13 +22,11 @@ public class RestartTests
         Assert.Equal(1, Game.Player.DrivingCoursesUsed);
         Assert.Equal(1, Game.Road.Level);
         Assert.True(Game.Car.DrivingCourse);
-        Assert.NotNull(CarUnder("DrivingCourseCar"));
-        Assert.Null(CarUnder("CityCar"));
+        Assert.Equal("DrivingCourseCar(Clone)", Play.Driven());
         play.FinishLevel();
         play.Wait(1);
         Assert.False(Game.Car.DrivingCourse);
-        Assert.NotNull(CarUnder("CityCar"));
-        Assert.Null(CarUnder("DrivingCourseCar"));
+        Assert.Equal("CityCar", Play.Driven());
     }
 
     [Fact]
