@@ -156,12 +156,12 @@ namespace UnityEngine
                     if (!b.started && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; any = true; Call(b, "Start"); }
                 if (!any) break;
             }
-            foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
+            Broadcast("Update");
             RunCoroutines();
             foreach (var a in due) Guard(a);
             DG.Tweening.DOTween.Step(Time.deltaTime);
-            foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
-            foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI");
+            Broadcast("LateUpdate");
+            Broadcast("OnGUI");
             endOfFrame = true;
             RunCoroutines();
             endOfFrame = false;
@@ -184,6 +184,12 @@ namespace UnityEngine
             tapped = false;
             guiClicked = null;
             inFrame = false;
+        }
+
+        /// <summary>Calls the per-frame method on every started, enabled behaviour of an active object.</summary>
+        static void Broadcast(string name)
+        {
+            foreach (var b in Behaviours()) if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, name);
         }
 
         // Lifecycle ---------------------------------------------------------------------------------
