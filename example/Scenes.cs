@@ -66,8 +66,8 @@ public static class Scenes
             typeof(Panel).GetField("ShowOnStartup", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(component, type == typeof(PanelMenu) || type == typeof(PanelBackground));
             Wire(component);
+            if (component is PanelInterface hud) hud.References.FpsText.gameObject.AddComponent<FPSCounter>();
         }
-        canvas.GetComponentInChildren<PanelInterface>().References.FpsText.gameObject.AddComponent<FPSCounter>();
     }
 
     static T Part<T>(Car car, string name, params Type[] extra) where T : Component
@@ -84,12 +84,6 @@ public static class Scenes
         content.transform.SetParent(creator.transform, false);
         foreach (var name in new[] { "CarCityCar", "CarTaxi", "CarJeep" }) new GameObject(name).transform.SetParent(content.transform, false);
         creator.AddComponent<IconCreator>().AutoDirectoryOpen = false;
-    }
-
-    static T GetComponentInChildren<T>(this GameObject go) where T : Component
-    {
-        foreach (Transform t in go.transform) if (t.GetComponent<T>() != null) return t.GetComponent<T>();
-        return null;
     }
 
     // Wiring by field name ---------------------------------------------------------------------------
