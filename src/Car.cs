@@ -756,6 +756,9 @@ public class Car : MonoBehaviour
 
     public void BreakRoad(Transform obj = null)
     {
+        if (!run)
+            return;
+
         Particles.gameObject.SetActive(true);
 
         // Cleared without rescaling Speed, unlike SetDrivingCourse.

@@ -33,6 +33,16 @@ public class DrivingTests
         Assert.True(Game.Car.Particles.gameObject.activeSelf);
         Assert.Equal(Game.Player.ScoreSingle.ToString(), Play.Text("ScoreCountText"));
         Assert.Equal(1, Game.PlayerWorldData.LastPlayedLevel);
+
+        // The third road starts with two straights: turning at once meets both walls at their seam.
+        int score = Game.PlayerWorldData.Score;
+        play.Click("SkipLevelButton", wait: 3);
+        play.Tap();
+        play.Wait(3);
+        Assert.True(play.RestartShown, play.Screen);
+        Assert.Equal(1, Game.PlayerWorldData.Tries[2]);
+        Assert.Equal(Game.Car.PointsCollected, Game.Player.PointsSingle);
+        Assert.Equal(score + Game.Player.ScoreSingle, Game.PlayerWorldData.Score);
     }
 
     [Fact]
