@@ -6,7 +6,7 @@ public static class ValueFormatter
 	/// <summary>
 	/// Group separators become dots, e.g. 1234567 gives 1.234.567.
 	/// </summary>
-	public static string FormatInt(int value)									{ return string.Format("{0:#,0.}", value).Replace(",", ".");	 															}
+	public static string FormatInt(int value)									{ return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0.}", value).Replace(",", ".");	 															}
 	/// <summary>
 	/// Hours are dropped and seconds padded: 125 s gives 2'05.
 	/// </summary>

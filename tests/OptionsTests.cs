@@ -33,6 +33,7 @@ public class OptionsTests
     public void StatisticsAddUpTheWorlds()
     {
         var play = new Play();
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
         Game.Player.GetWorld(WorldType.CityRoad).Score = 1234;
         Game.Player.GetWorld(WorldType.BabyRoad).Score = 1000000;
         Game.Player.GetWorld(WorldType.CityRoad).Distance = 2500;
