@@ -69,7 +69,7 @@ public class RoadData
 
 		foreach (TrackData track in tracks)
 		{
-			if (track.Prefab != "Straight" && track.Prefab != "CornerStart" && track.Prefab != "CornerMiddle" && track.Prefab != "Cornerend")
+			if (track.Prefab != "Straight" && track.Prefab != "CornerStart" && track.Prefab != "CornerMiddle" && track.Prefab != "CornerEnd")
 				count += track.Count;
 		}
 

@@ -49,8 +49,12 @@ public class ToolsTests
         Assert.Equal(Array.IndexOf(names, "TurnLeft"), road.Tracks[1].PrefabIndex);
 
         var corner = new TrackData(new[] { "CornerStart", "CornerEnd" }, world.ItemsNames);
+        var corners = new RoadData();
+        corners.Tracks.Add(corner);
+        var info = corners.TracksInfo(WorldType.CityRoad, 0);
         corner.Flip(new[] { "CornerStart", "CornerEnd" });
         Assert.Equal("CornerEnd", corner.Prefab);
+        Assert.Equal(info, corners.TracksInfo(WorldType.CityRoad, 0));
 
         var lanes = road.Tracks[4];
         lanes.SetPrefab(Array.IndexOf(names, "Straight_Double"), names);
