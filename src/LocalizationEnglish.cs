@@ -63,7 +63,7 @@ public class LocalizationEnglish : Localization
         mText[(int)TranslateState.Achievements] = "Achievements";
         mText[(int)TranslateState.SignIn] = "Sign in";
         mText[(int)TranslateState.SignOut] = "Sign out";
-        mText[(int)TranslateState.Connexion] = "Connexion...";
+        mText[(int)TranslateState.Connexion] = "Connecting...";
         mText[(int)TranslateState.Restore] = "Restore";
         
         mText[(int)TranslateState.ShareDialog] = "I'd like to invite you to play this game!";

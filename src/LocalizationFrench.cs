@@ -139,7 +139,7 @@ public class LocalizationFrench : Localization
 			"Déconnecte-toi";
 
 		mText[(int)TEXT.GAMESERVICE_CONNECTING] =
-			"Connecting...";
+			"Connexion...";
 
 		mText[(int)TEXT.PRIVACYSETTINGS_RESTORE] =
 			"Reprends";

@@ -12,16 +12,17 @@ public class SocialTests
         play.Click("SocialButton");
         Assert.Equal("Sign in", Play.Text("SignText"));
         Assert.False(Host.Reachable(Host.FindButton("AchievementsButton", 1)));
-        play.Click("SignButton");
-        Assert.Equal("Connexion...", Play.Text("ConnectingText"));
+        play.Click("SignButton", wait: 0);
+        Assert.Equal("Connecting...", Play.Text("ConnectingText"));
         Assert.Contains("GooglePlayConnect()", AndroidDevice.Calls);
 
-        DeviceAnswers("Connected");
+        play.Wait(0.1f);
         Assert.True(Game.Player.Social);
         Assert.Equal("Sign out", Play.Text("SignText"));
         Assert.Null(Play.Text("ConnectingText"));
         Assert.Contains("SubmitScore(YOUR_LEADERBOARD_SCORE_ID, 0)", AndroidDevice.Calls);
         Assert.Contains("SubmitScore(YOUR_LEADERBOARD_LEVELS_PREMIUM_ID, 0)", AndroidDevice.Calls);
+        Assert.Equal("SubmitAchievements()", AndroidDevice.Calls[AndroidDevice.Calls.Count - 1]);
         play.Click("AchievementsButton");
         play.Click("LeaderboardsButton");
         Assert.Contains("ShowAchievements()", AndroidDevice.Calls);
@@ -79,7 +80,7 @@ public class SocialTests
 
         new Play(play.DataPath);
         Assert.Contains("GooglePlayConnect()", AndroidDevice.Calls);
-        Assert.Equal(SocialConnectionState.Connecting, UnityNative.mSocialConnection);
+        Assert.Equal(SocialConnectionState.Connected, UnityNative.mSocialConnection);
         DeviceAnswers("Unavailable");
         Assert.Equal(SocialConnectionState.Disconnected, UnityNative.mSocialConnection);
     }

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's plain parts: Time, Input, Application, Debug, Screen, QualitySettings,
 // Camera, renderers and materials, Animator, ParticleSystem, meshes, sprites, colliders, Rigidbody,
 // audio, Texture2D (a real PNG of the blank screen), IMGUI buttons the host clicks, and the Android
-// bridge as a device that logs and keeps each call and answers nothing by itself.
+// bridge as a device that logs and keeps each call, and whose user signs in when asked (Google Play's
+// sign-in, a sign-in service, is not rebuilt: it answers Connected, then AchievementsLoaded).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -289,7 +290,7 @@ namespace UnityEngine
         public static bool Button(string text, params GUILayoutOption[] options) => Host.guiClicked == text;
     }
 
-    /// <summary>The device behind the Android bridge: every call reaching it, kept in order.</summary>
+    /// <summary>The device behind the Android bridge: every call reaching it, kept in order; it answers only a sign-in.</summary>
     public static class AndroidDevice
     {
         public static readonly List<string> Calls = new List<string>();
@@ -309,7 +310,12 @@ namespace UnityEngine
             string call = methodName + "(" + string.Join(", ", args) + ")";
             AndroidDevice.Calls.Add(call);
             Debug.Log("Android: " + call);
+            // The user signs in: the device answers on later frames, as UnitySendMessage does.
+            if (methodName == "GooglePlayConnect")
+                Host.Later(() => { Answer("Connected"); Host.Later(() => Answer("AchievementsLoaded")); });
         }
+
+        static void Answer(string data) => GameObject.Find("UnityNative")?.SendMessage("onGooglePlay", data);
 
         public T GetStatic<T>(string fieldName) where T : AndroidJavaObject, new() => new T();
     }
