@@ -56,7 +56,10 @@ public static class Program
                 Host.Step();
                 break;
             case "tap": Host.Tap(); Host.Step(); break;
-            case "wait": Host.Step((int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) * 60)); break;
+            case "wait":
+                if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds)) Host.Step((int)Math.Round(seconds * 60));
+                else Console.WriteLine("wait takes a number of seconds, not '" + arg + "'");
+                break;
             case "gui": Host.Gui(arg); Host.Step(); break;
             case "pause": Host.Pause(); break;
             case "screen": Console.Write(Screen()); break;

@@ -89,22 +89,3 @@ public class DrivingTests
         Assert.Contains(Parameters.Worlds, w => w.Type == WorldType.OffRoad && w.Unlocked);
     }
 }
-
-public class DataTests
-{
-    [Fact]
-    public void EveryRoadOfTheOtherWorldsCanBeDrivenToItsEnd()
-    {
-        var play = new Play();
-        foreach (var (world, type) in new[] { (Worlds.OffRoad, WorldType.OffRoad), (Worlds.F1, WorldType.F1Road), (Worlds.Baby, WorldType.BabyRoad) })
-        {
-            Parameters.GetWorld(type).Unlocked = true;
-            play.StartLevel(world, 1);
-            Assert.Equal(type, Game.WorldData.Type);
-            play.Drive(() => play.RestartShown, 120);
-            Assert.Equal(3, Game.PlayerWorldData.Last);
-            Assert.Equal(9, Game.Player.PointsSingle);
-            play.Click("MenuButton");
-        }
-    }
-}

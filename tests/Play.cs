@@ -1,5 +1,6 @@
 // The tests' player: a fresh game with its own data folder, started from the example's scenes and
-// played through its commands, as a user would.
+// played through its commands (clicks, taps, waits). Tests also read the game's state and call its
+// classes directly where a rule is checked.
 using System;
 using System.IO;
 using UnityEngine;

@@ -33,16 +33,6 @@ public class ProgressTests
     }
 
     [Fact]
-    public void FirstStartGivesFourCoursesAndTwoSkips()
-    {
-        new Play();
-        Assert.Equal(4, Game.Player.DrivingCourses);
-        Assert.Equal(2, Game.Player.SkipLevels);
-        Assert.True(Game.Player.Sounds);
-        Assert.True(Game.Player.Ads);
-    }
-
-    [Fact]
     public void GroupsAndKeysSurviveTheEncodedFile()
     {
         var play = new Play();

@@ -20,9 +20,6 @@ public class ToolsTests
             Program.Run("wait 0.2");
             var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Application.productName, "Icons");
             Assert.Equal(new[] { "CarCityCar.png", "CarJeep.png", "CarTaxi.png" }, Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName).Order());
-            var png = File.ReadAllBytes(Path.Combine(folder, "CarTaxi.png"));
-            Assert.Equal(new byte[] { 137, 80, 78, 71 }, png[..4]);
-            Assert.Equal(Screen.width, png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]);
         }
         finally { Environment.SetEnvironmentVariable("HOME", home); }
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace ChartboostSDK
 {
-    public enum CBImpressionError { Internal, NoAdFound }
+    public enum CBImpressionError { NoAdFound }
 
     public sealed class CBLocation
     {
@@ -19,10 +19,7 @@ namespace ChartboostSDK
 
     public sealed class CBMediation
     {
-        readonly string name;
-        CBMediation(string name) { this.name = name; }
-        public static readonly CBMediation AdMob = new CBMediation("AdMob");
-        public override string ToString() => name;
+        public static readonly CBMediation AdMob = new CBMediation();
     }
 
     public class Chartboost : MonoBehaviour

@@ -58,7 +58,6 @@ namespace UnityEngine
         internal bool keep;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("GameObject") { }
         public GameObject(string name) : this(name, false) { }
         public GameObject(string name, params Type[] components) : this(name, false)
         {

@@ -11,7 +11,7 @@ using System.IO.Compression;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXEditor = 0, IPhonePlayer = 8, Android = 11 }
 
     public enum SystemLanguage { English = 10, French = 14, German = 15, Italian = 21, Polish = 30, Spanish = 34, Unknown = 42 }
 
@@ -101,14 +101,12 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        public Matrix4x4 projectionMatrix { get; set; } = Matrix4x4.identity;
+        public Matrix4x4 projectionMatrix { get; set; }
     }
 
     public class Material : Object
     {
-        readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        public void SetColor(string property, Color color) { colors[property] = color; }
-        public Color GetColor(string property) => colors.TryGetValue(property, out var c) ? c : Color.white;
+        public void SetColor(string property, Color color) { }
     }
 
     public class Renderer : Component
@@ -117,8 +115,6 @@ namespace UnityEngine
         public Material material { get { return m_Material ?? (m_Material = new Material { name = name }); } set { m_Material = value; } }
     }
 
-    public sealed class MeshRenderer : Renderer { }
-
     public sealed class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
@@ -126,9 +122,7 @@ namespace UnityEngine
 
     public sealed class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
+        public void SetBool(string name, bool value) { }
     }
 
     public sealed class ParticleSystem : Component { }
