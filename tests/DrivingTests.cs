@@ -23,10 +23,7 @@ public class DrivingTests
     [Fact]
     public void MissedTapCrashesCountsTheTryAndShowsTheResults()
     {
-        var play = new Play();
-        play.StartLevel(Worlds.City, 1);
-        play.FinishLevel();
-        play.Crash("TurnRight");
+        var play = Play.CrashOnSecondLevel();
         Assert.True(play.RestartShown);
         Assert.Equal(1, Game.PlayerWorldData.Tries[1]);
         Assert.Equal(0, Game.PlayerWorldData.Tries[0]);

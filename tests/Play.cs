@@ -86,6 +86,16 @@ public sealed class Play
         Wait(1);
     }
 
+    /// <summary>A fresh game whose car finished City's first road and crashed on the second.</summary>
+    public static Play CrashOnSecondLevel()
+    {
+        var play = new Play();
+        play.StartLevel(Worlds.City, 1);
+        play.FinishLevel();
+        play.Crash("TurnRight");
+        return play;
+    }
+
     public static string Text(string name, int n = 1)
     {
         foreach (var t in Host.Components<TMPro.TextMeshProUGUI>())

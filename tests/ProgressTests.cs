@@ -8,10 +8,7 @@ public class ProgressTests
     [Fact]
     public void SavedProgressIsReadBackAtTheNextStart()
     {
-        var play = new Play();
-        play.StartLevel(Worlds.City, 1);
-        play.FinishLevel();
-        play.Crash("TurnRight");
+        var play = Play.CrashOnSecondLevel();
         play.Click("DrivingCourseButton");
         Program.Run("pause");
         Assert.True(File.Exists(Path.Combine(play.DataPath, Player.FileName)));

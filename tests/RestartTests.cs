@@ -3,19 +3,10 @@ using Xunit;
 
 public class RestartTests
 {
-    static Play CrashOnSecondLevel()
-    {
-        var play = new Play();
-        play.StartLevel(Worlds.City, 1);
-        play.FinishLevel();
-        play.Crash("TurnRight");
-        return play;
-    }
-
     [Fact]
     public void DrivingCourseRestartsTheLevelWithTheCourseCar()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         Assert.Equal("4", Play.Text("DrivingCourseCountText"));
         play.Click("DrivingCourseButton");
         Assert.Equal(3, Game.Player.DrivingCourses);
@@ -32,7 +23,7 @@ public class RestartTests
     [Fact]
     public void SkipLevelIsSpentOnTheLastReachedLevelOnly()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         Assert.True(Host.Reachable(Host.FindButton("SkipLevelButton", 1)));
         play.Click("SkipLevelButton");
         Assert.Equal(1, Game.Player.SkipLevels);
@@ -47,7 +38,7 @@ public class RestartTests
     [Fact]
     public void WithNoneLeftTheButtonsOpenTheShopWhoseBackReturns()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         Game.Player.DrivingCourses = 0;
         Game.Player.SkipLevels = 0;
         foreach (var button in new[] { "DrivingCourseButton", "SkipLevelButton" })
@@ -65,7 +56,7 @@ public class RestartTests
     [Fact]
     public void OtherButtonsLeadToTheLevelsTheCarsTheMenuAndTheStore()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         play.Click("MoreGamesButton");
         Assert.Contains(Debug.History, line => line.StartsWith("OpenURL market://details?id="));
         play.Click("CarsButton");
@@ -89,7 +80,7 @@ public class RestartTests
     [Fact]
     public void InterstitialPlaysFirstOnceItsTimeHasCome()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         var group = Play.Panel<PanelRestart>().References.Group;
         Assert.True(group.interactable, "less than Main.AdsTime has passed");
         Assert.DoesNotContain("Unity Ads: showing video", Debug.History);
@@ -121,7 +112,7 @@ public class RestartTests
     [Fact]
     public void HintPopsUpAtTheThirdCrashAndItsButtonClosesIt()
     {
-        var play = CrashOnSecondLevel();
+        var play = Play.CrashOnSecondLevel();
         var popup = Play.Panel<PanelRestart>().References.PopupDrivingCourse;
         for (int i = 0; i < 2; i++)
         {

@@ -37,10 +37,7 @@ public class SocialTests
     [Fact]
     public void RoadsSubmitOnlyWhenConnectedAndAchievementsOnlyOnceLoaded()
     {
-        var play = new Play();
-        play.StartLevel(Worlds.City, 1);
-        play.FinishLevel();
-        play.Crash("TurnRight");
+        var play = Play.CrashOnSecondLevel();
         Assert.DoesNotContain(AndroidDevice.Calls, call => call.StartsWith("Submit"));
 
         DeviceAnswers("Connected");
