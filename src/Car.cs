@@ -407,6 +407,8 @@ public class Car : MonoBehaviour
         float a = obj.eulerAngles.y - wheelRotation;
         if (a >= 180)
             a -= 360;
+        else if (a < -180)
+            a += 360;
 
         float angle = Parameters.Main.WheelAngle * (a >= 0 ? 1 : -1);
 
@@ -498,11 +500,11 @@ public class Car : MonoBehaviour
 
         // Progress is forced to 100% before the counters switch to the next road.
         TracksTraveled = tracks;
-        this.SetTracksCount(false);
 
         AudioManager.PlaySound(Parameters.Audio.NewLevel);
 
         Game.Player.FinishLevel(Game.Road.Level, this.pointsCollected, this.points, tracks, Mathf.FloorToInt(this.Distance * Parameters.Main.DistanceCorrection));
+        this.SetTracksCount(false);
 
         // More roads remain: move to the next level; otherwise stop the car and show the restart
         // panel without delay.

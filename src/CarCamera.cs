@@ -13,7 +13,7 @@ public class CarCamera : MonoBehaviour
     private float lookAngle = 70;
 
     private float lastCarAngle;
-    private bool correctionCarAngle;
+    private float correctionCarAngle;
 
     void Start()
     {
@@ -39,22 +39,22 @@ public class CarCamera : MonoBehaviour
         transform.position = new Vector3(0, topOffset, 0);
 
         lastCarAngle = this.Car.Angle;
-        correctionCarAngle = false;
+        correctionCarAngle = 0;
     }
 
     void LateUpdate ()
     {
-        // A jump of 180 degrees or more means the yaw wrapped past 0/360; toggling the offset
-        // keeps the camera target continuous.
+        // A jump of 180 degrees or more means the yaw wrapped past 0/360; a turn added to or taken
+        // from the offset keeps the camera target continuous.
         if (Mathf.Abs(lastCarAngle - Car.Angle) >= 180)
         {
-            correctionCarAngle = !correctionCarAngle;
+            correctionCarAngle += lastCarAngle > Car.Angle ? 360 : -360;
         }
         lastCarAngle = Car.Angle;
 
         transform.localEulerAngles = new Vector3(
                                                     this.lookAngle,
-                                                    Mathf.LerpAngle(transform.localEulerAngles.y, (this.Car.Angle - (correctionCarAngle ? 360 : 0)) * this.rotation, Time.deltaTime * speedRotation),
+                                                    Mathf.LerpAngle(transform.localEulerAngles.y, (this.Car.Angle + correctionCarAngle) * this.rotation, Time.deltaTime * speedRotation),
                                                     0
                                  );
 

@@ -12,11 +12,12 @@ public class DrivingTests
         play.StartLevel(Worlds.City, 1);
         Assert.Equal("1/3", Play.Text("LevelText"));
         Assert.Equal("0/3", Play.Text("PointsText"));
+        int pieces = Game.Road.Tracks - 1;
         play.FinishLevel();
         Assert.Equal(1, Game.Road.Level);
         Assert.Equal("2/3", Play.Text("LevelText"));
         Assert.Equal(1, Game.PlayerWorldData.Last);
-        Assert.True(Game.Player.ScoreSingle > 0);
+        Assert.Equal(pieces + Parameters.Main.ScorePoint * 3 + Parameters.Main.ScoreRoad, Game.Player.ScoreSingle);
         Assert.True(Game.PlayerWorldData.Levels[0], "every point of the first road collected");
     }
 
