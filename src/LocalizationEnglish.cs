@@ -6,19 +6,19 @@ public class LocalizationEnglish : Localization
     {
         // Only sets the keys listed here; any other key keeps the "???" marker.
         mText[(int)TranslateState.Information1] = "Drive your car just like a true Driving Champion";
-        mText[(int)TranslateState.Information2] = "Want to test your reflexes in extreme conditions?";
-        // The store description is built by appending sentences with no separator, so each one
-        // runs straight into the next.
-        mText[(int)TranslateState.Information2] += "Tap Tap Cars is a game for all who love fast-paced fun.";
-        mText[(int)TranslateState.Information2] += "Tap to steer your car and to stay on the road.";
-        mText[(int)TranslateState.Information2] += "Avoid obstacles and other vehicles.";
-        mText[(int)TranslateState.Information2] += "Unlock new cars and locations.";
-        mText[(int)TranslateState.Information2] += "Use Driving School when things get too challenging.";
-        mText[(int)TranslateState.Information2] += "Beat hundreds of levels and feel like a real Driving Champion!";
-        mText[(int)TranslateState.Information2] += "Contents:";
-        mText[(int)TranslateState.Information2] += "4 various locations";
-        mText[(int)TranslateState.Information2] += "700 levels";
-        mText[(int)TranslateState.Information2] += "24 vehicles";
+        mText[(int)TranslateState.Information2] = "Want to test your reflexes in extreme conditions?\n";
+        // The store description is built by appending one sentence a line, with an empty line
+        // before the contents list.
+        mText[(int)TranslateState.Information2] += "Tap Tap Cars is a game for all who love fast-paced fun.\n";
+        mText[(int)TranslateState.Information2] += "Tap to steer your car and to stay on the road.\n";
+        mText[(int)TranslateState.Information2] += "Avoid obstacles and other vehicles.\n";
+        mText[(int)TranslateState.Information2] += "Unlock new cars and locations.\n";
+        mText[(int)TranslateState.Information2] += "Use Driving School when things get too challenging.\n";
+        mText[(int)TranslateState.Information2] += "Beat hundreds of levels and feel like a real Driving Champion!\n\n";
+        mText[(int)TranslateState.Information2] += "Contents:\n";
+        mText[(int)TranslateState.Information2] += "4 various locations\n";
+        mText[(int)TranslateState.Information2] += "700 levels\n";
+        mText[(int)TranslateState.Information2] += "24 vehicles\n";
         mText[(int)TranslateState.Information2] += "Driving School";
 
         mText[(int)TranslateState.Information3] = "car, dash, tap tap, tap, funny, reflex";

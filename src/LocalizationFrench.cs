@@ -26,23 +26,21 @@ public class LocalizationFrench : Localization
 		mText[(int)TEXT.GAME_INTRO] =
 			"Conduis ta voiture comme un vrai As du volant!";
 
-		// The pieces are joined with + and nothing between them, so sentences run straight into
-		// each other. Add spaces or line breaks inside the literals if the result must read as
-		// separate lines.
+		// One piece a line, with an empty line before the contents list.
 		mText[(int)TEXT.STORE_DESCRIPTION] =
-			"Conduis ta voiture comme un vrai As du volant!" +
-			"Veux-tu tester tes réflexes dans des conditions extrêmes?" +
-			"Tap Tap Cars est un jeu pour tous ceux qui aiment les jeux dynamiques." +
-			"Tape pour changer de direction de la voiture et rester sur la route." +
-			"Évite les obstacles et les autres véhicules." +
-			"Débloque les nouvelles voitures et les locations." +
-			"Profite de l'Auto-école dans les moments plus difficiles." +
-			"Explore des centaines de niveaux et sens-toi comme un vrai As du volant!" +
+			"Conduis ta voiture comme un vrai As du volant!\n" +
+			"Veux-tu tester tes réflexes dans des conditions extrêmes?\n" +
+			"Tap Tap Cars est un jeu pour tous ceux qui aiment les jeux dynamiques.\n" +
+			"Tape pour changer de direction de la voiture et rester sur la route.\n" +
+			"Évite les obstacles et les autres véhicules.\n" +
+			"Débloque les nouvelles voitures et les locations.\n" +
+			"Profite de l'Auto-école dans les moments plus difficiles.\n" +
+			"Explore des centaines de niveaux et sens-toi comme un vrai As du volant!\n\n" +
 
-			"Contenu:" +
-			"4 différents locations" +
-			"700 niveaux" +
-			"24 véhicules" +
+			"Contenu:\n" +
+			"4 différents locations\n" +
+			"700 niveaux\n" +
+			"24 véhicules\n" +
 			"Auto-école";
 
 		// The keywords stay in English, identical in every language file.
@@ -191,7 +189,7 @@ public class LocalizationFrench : Localization
 			"Débloque 25 niveaux dans la location Ville";
 
 		mText[(int)TEXT.ACHIEVEMENTS_ACHIEVEMENT_3_FOUND] =
-			"Odblokowano 25 poziomów w lokacji Ville";
+			"On a débloqué 25 niveaux dans la location Ville";
 
 		mText[(int)TEXT.ACHIEVEMENTS_ACHIEVEMENT_4_NAME] =
 			"Rapide comme l'éclair";

@@ -20,22 +20,21 @@ public class LocalizationGerman : Localization
 		mText[(int)TEXT.GAME_INTRO] =
 			"Lenke Dein Auto wie ein echter Rennfahrer!";
 
-		// Concatenated with no separator, so each sentence is glued to the next one; a missing
-		// space shows up directly in the store text.
+		// One piece a line, with an empty line before the contents list.
 		mText[(int)TEXT.STORE_DESCRIPTION] =
-			"Lenke Dein Auto wie ein echter Rennfahrer!" +
-			"Hast Du Lust, Deine Reflexe unter extremen Bedingungen zu testen?" +
-			"Tap Tap Cars ist ein Spiel für alle Fans von dynamischen Games." +
-			"Tippe den Bildschirm an, um die Fahrtrichtung des Autos zu ändern und es auf der Strecke zu halten." +
-			"Weiche Hindernissen und anderen Fahrzeugen aus." +
-			"Schalte neue Autos und Standorte frei." +
-			"Nutze die Fahrschule bei schwierigen Situationen." +
-			"Schaffe hunderte Levels und fühl Dich wie ein echter Rennfahrer!" +
+			"Lenke Dein Auto wie ein echter Rennfahrer!\n" +
+			"Hast Du Lust, Deine Reflexe unter extremen Bedingungen zu testen?\n" +
+			"Tap Tap Cars ist ein Spiel für alle Fans von dynamischen Games.\n" +
+			"Tippe den Bildschirm an, um die Fahrtrichtung des Autos zu ändern und es auf der Strecke zu halten.\n" +
+			"Weiche Hindernissen und anderen Fahrzeugen aus.\n" +
+			"Schalte neue Autos und Standorte frei.\n" +
+			"Nutze die Fahrschule bei schwierigen Situationen.\n" +
+			"Schaffe hunderte Levels und fühl Dich wie ein echter Rennfahrer!\n\n" +
 
-			"Inhalt:" +
-			"4 verschiedene Standorte" +
-			"700 Levels" +
-			"24 Fahrzeuge" +
+			"Inhalt:\n" +
+			"4 verschiedene Standorte\n" +
+			"700 Levels\n" +
+			"24 Fahrzeuge\n" +
 			"Fahrschule";
 
 		// Same English keyword list as in the other languages.
@@ -173,7 +172,7 @@ public class LocalizationGerman : Localization
 			"Sammle insgesamt 2500 Objekte";
 
 		mText[(int)TEXT.ACHIEVEMENTS_ACHIEVEMENT_2_FOUND] =
-			"Zebrano łącznie 2500 obiektów";
+			"Es wurden insgesamt 2500 Objekte gesammelt";
 
 		mText[(int)TEXT.ACHIEVEMENTS_ACHIEVEMENT_3_NAME] =
 			"Schnell und rasend";

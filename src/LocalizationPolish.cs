@@ -20,21 +20,21 @@ public class LocalizationPolish : Localization
 		mText[(int)TEXT.GAME_INTRO] =
 			"Poprowadź swój samochód jak prawdziwy Mistrz Kierownicy!";
 
-		// The parts are joined without spaces or line breaks. This one starts at the question, not
-		// with the GAME_INTRO sentence as the other languages do.
+		// One part a line, with an empty line before the contents list. This one starts at the
+		// question, not with the GAME_INTRO sentence as the other languages do.
 		mText[(int)TEXT.STORE_DESCRIPTION] =
-			"Chcesz przetestować swój refleks w ekstremalnych warunkach?" +
-			"Tap Tap Cars to gra dla wszystkich kochających dynamiczną rozgrywkę." +
-			"Tapuj aby zmienić kierunek samochodu i utrzymać się na trasie." +
-			"Omijaj przeszkody i inne pojazdy." +
-			"Odblokuj nowe samochody i lokacje." +
-			"Korzystaj z Nauki Jazdy w trudniejszych chwilach." +
-			"Pokonaj setki poziomów i poczuj się jak prawdziwy Mistrz kierownicy!" +
+			"Chcesz przetestować swój refleks w ekstremalnych warunkach?\n" +
+			"Tap Tap Cars to gra dla wszystkich kochających dynamiczną rozgrywkę.\n" +
+			"Tapuj aby zmienić kierunek samochodu i utrzymać się na trasie.\n" +
+			"Omijaj przeszkody i inne pojazdy.\n" +
+			"Odblokuj nowe samochody i lokacje.\n" +
+			"Korzystaj z Nauki Jazdy w trudniejszych chwilach.\n" +
+			"Pokonaj setki poziomów i poczuj się jak prawdziwy Mistrz kierownicy!\n\n" +
 
-			"Zawartość:" +
-			"4 różnorodne lokacje" +
-			"xx poziomów" +
-			"24 pojazdy" +
+			"Zawartość:\n" +
+			"4 różnorodne lokacje\n" +
+			"xx poziomów\n" +
+			"24 pojazdy\n" +
 			"Nauka jazdy";
 
 		mText[(int)TEXT.STORE_KEYWORD] =

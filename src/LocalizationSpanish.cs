@@ -20,22 +20,21 @@ public class LocalizationSpanish : Localization
 		mText[(int)TEXT.GAME_INTRO] =
 			"¡Conduce tu vehículo como un verdadero Campeón de la pista!";
 
-		// Concatenated with no separators, so each sentence follows the previous one directly in
-		// the final string.
+		// One piece a line, with an empty line before the contents list.
 		mText[(int)TEXT.STORE_DESCRIPTION] =
-			"¡Conduce tu vehículo como un verdadero Campeón de la pista!" +
-			"¿Quieres comprobar tus reflejos en unas condiciones extremas?" +
-			"Tap Tap Cars es un juego para los amantes de juegos dinámicos." +
-			"Tapea para cambiar la dirección de movimiento del coche y para mantenerte en la carretera." +
-			"Evita los obstáculos y otros vehículos." +
-			"Evita los obstáculos y otros vehículos." +
-			"Aprovecha las clases de autoescuela en los momentos más difíciles." +
-			"Supera cientos de niveles y ¡siéntete como un verdadero campeón de la pista!" +
+			"¡Conduce tu vehículo como un verdadero Campeón de la pista!\n" +
+			"¿Quieres comprobar tus reflejos en unas condiciones extremas?\n" +
+			"Tap Tap Cars es un juego para los amantes de juegos dinámicos.\n" +
+			"Tapea para cambiar la dirección de movimiento del coche y para mantenerte en la carretera.\n" +
+			"Evita los obstáculos y otros vehículos.\n" +
+			"Desbloquea nuevos vehículos y localizaciones.\n" +
+			"Aprovecha las clases de autoescuela en los momentos más difíciles.\n" +
+			"Supera cientos de niveles y ¡siéntete como un verdadero campeón de la pista!\n\n" +
 
-			"Contenido:" +
-			"4 localizaciones distintas" +
-			"700 niveles" +
-			"24 vehículos" +
+			"Contenido:\n" +
+			"4 localizaciones distintas\n" +
+			"700 niveles\n" +
+			"24 vehículos\n" +
 			"Autoescuela";
 
 		// The English keyword list is shared unchanged with the other languages.
@@ -116,7 +115,7 @@ public class LocalizationSpanish : Localization
 		// space before the breaks.
 		mText[(int)TEXT.WORLD_LOCKED_DETAIL] =
 			"En este momento no hay anuncios disponibles para visualizar. \n\n" +
-			"En este momento no hay anuncios disponibles para visualizar.\n\n" +
+			"Inténtalo de nuevo en unos momentos.\n\n" +
 			"Verifica la conexión a Internet.";
 
 		mText[(int)TEXT.ACHIEVEMENTS_BEST_RESULT] =

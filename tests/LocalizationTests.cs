@@ -13,6 +13,8 @@ public class LocalizationTests
             Localization.mText = null;
             Assert.Equal(loading, Localization.Get(TranslateState.Loading));
             Assert.Equal(string.Empty, Localization.Get(TranslateState.None));
+            Assert.DoesNotMatch(@"[.!?:]\S|\p{Ll}[\dA-Z]", Localization.Get(TranslateState.Info));
+            if (culture != "pl-PL") Assert.DoesNotContain(Localization.mText, t => t?.IndexOfAny("ąęłśżźćń".ToCharArray()) >= 0);
             if (culture == "en-US")
             {
                 Assert.Equal("Tap anywhere to turn", Localization.Get(TranslateState.TutorialTapTurn));
