@@ -81,7 +81,7 @@ public class CanvasUI : MonoBehaviour
 		BlackScreen.gameObject.SetActive(true);
 		// While shown, the overlay swallows clicks meant for anything behind it.
 		BlackScreen.raycastTarget = true;
-		BlackScreen.DOFade((0.4f), 0.3f).SetTarget(BlackScreen).Play();
+		BlackScreen.DOFade(alpha, 0.3f).SetTarget(BlackScreen).Play();
 	}
 
 	public static void FadeScreen(float start, float end, float duration)

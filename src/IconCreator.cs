@@ -71,6 +71,9 @@ public class IconCreator : MonoBehaviour
 			}
 			counter++;
 	    }
+		// The last capture runs at the end of the next frame; the button comes back after it.
+		yield return new WaitForEndOfFrame();
+		mRenderUI = true;
 		if (AutoDirectoryOpen)
 		{
 			System.Diagnostics.Process.Start(mPath);

@@ -243,6 +243,8 @@ public class PanelRestart : Panel
             // Рестарт
             Game.Road.CreateRestart(true);
 
+            References.Group.blocksRaycasts = false;
+
             // Analytics
             AnalyticsManager.DrivingCourse(Game.WorldData.Type);
         }
@@ -272,6 +274,8 @@ public class PanelRestart : Panel
 
             // Рестарт
             Game.Road.CreateSkip();
+
+            References.Group.blocksRaycasts = false;
 
             // Analytics
             AnalyticsManager.SkipLevel(Game.WorldData.Type);

@@ -87,7 +87,7 @@ public class Track : MonoBehaviour
         while (signAlpha < 1f)
         {
             // If triggers are switched off, the fade restarts from the dim value.
-            if (!triggers.gameObject.activeSelf) { SetSignColor(0.1f); yield return null; }
+            if (triggers != null && !triggers.gameObject.activeSelf) { SetSignColor(0.1f); yield return null; }
             SetSignColor(signAlpha + 0.05f);
             yield return new WaitForSeconds(0.01f);
         }

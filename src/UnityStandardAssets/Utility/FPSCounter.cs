@@ -31,8 +31,9 @@ namespace UnityStandardAssets.Utility
                 fpsCurrent = (int)(fpsAccumulator/measurePeriod);
                 fpsAccumulator = 0;
                 // Advancing by the period, rather than from now, keeps the windows on a fixed
-                // schedule.
+                // schedule; after a hitch longer than a period the schedule starts again from now.
                 fpsNextPeriod += measurePeriod;
+                if (fpsNextPeriod < Time.realtimeSinceStartup) fpsNextPeriod = Time.realtimeSinceStartup + measurePeriod;
                 fpsText.text = string.Format(display, fpsCurrent);
             }
         }
