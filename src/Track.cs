@@ -16,13 +16,13 @@ public class Track : MonoBehaviour
     private float           signAlpha;
     private BoxCollider     pointTrigger;
     private List<Item>      items = new List<Item>();
-    private List<GameObject> poll = new List<GameObject>();
+    private List<GameObject> pool = new List<GameObject>();
 
     public GameObject       Ride { get; private set; }
     public int              Points               { get { return points;                                              }}
-    public List<GameObject> Pool                 { get { return poll;                                                }}
+    public List<GameObject> Pool                 { get { return pool;                                                }}
 
-    public void Clear()                          { points = 0; items.Clear(); poll.Clear();                                           }
+    public void Clear()                          { points = 0; items.Clear(); pool.Clear();                                           }
 
     public void Init()
     {
@@ -96,9 +96,9 @@ public class Track : MonoBehaviour
         yield return null;
     }
 
-    public void   Set(Car car, TrackState state, Transform trackPrev)
+    public void   Set(Car car, TrackState state, Transform track)
     {
-		foreach (Item i in items) i.Set(car, state, trackPrev);
+		foreach (Item i in items) i.Set(car, state, track);
 	}
 
     public void   SetEnabled(bool value)          { foreach (Item i in items) i.SetEnabled(value);                                     }
