@@ -17,7 +17,7 @@ public class UnityNative : MonoBehaviour
 	private static EventUnityNative onEventAchievementsLoaded;
 
 	public static string mInternalPath = string.Empty;
-	public static string mExternalmPath = string.Empty;
+	public static string mExternalPath = string.Empty;
 	public static SocialConnectionState mSocialConnection = SocialConnectionState.Disconnected;
 	public static bool mAchievementsLoaded = false;
     
@@ -71,7 +71,7 @@ public class UnityNative : MonoBehaviour
 
 
 	private void			onInternalPath(string path)																{ mInternalPath = path;															}
-	private void			onExternalPath(string path)																{ mExternalmPath = path;														}
+	private void			onExternalPath(string path)																{ mExternalPath = path;														}
 	private void			onGooglePlay(string data)																	{ onConnectedToSocial(data);													}
 	private void			onGameCenter(string data)																	{ onConnectedToSocial(data);													}
 	private void 			onConnectedToSocial(string data)
