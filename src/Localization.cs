@@ -99,11 +99,11 @@ public class Localization
     private static void TestEndLine(SystemLanguage language, string[] baseText)
     {
         Prepare(language);
-        const char sign1 = ':';
+        const char colon = ':';
         // Full-width colon and full stop also count as valid endings.
-        const char sign2 = '：';
-        const char sign3 = '.';
-        const char sign4 = '。';
+        const char colonFullWidth = '：';
+        const char fullStop = '.';
+        const char fullStopFullWidth = '。';
 
         for (int index = 0; index < (int)TranslateState.Count; index++)
         {
@@ -119,19 +119,19 @@ public class Localization
             char lineEnd = mText[index][mText[index].Length - 1];
             char baseEnd = baseText[index][baseText[index].Length - 1];
 
-            if ((baseEnd == sign1) && ((lineEnd != sign1) && (lineEnd != sign2)))
+            if ((baseEnd == colon) && ((lineEnd != colon) && (lineEnd != colonFullWidth)))
             {
-                Debug.Log(language.ToString() + " not found '" + sign1 + "' in: " + ((TranslateState)index).ToString());
+                Debug.Log(language.ToString() + " not found '" + colon + "' in: " + ((TranslateState)index).ToString());
             }
-            else if ((baseEnd == sign3) && ((lineEnd != sign3) && (lineEnd != sign4)))
+            else if ((baseEnd == fullStop) && ((lineEnd != fullStop) && (lineEnd != fullStopFullWidth)))
             {
-                Debug.Log(language.ToString() + " not found '" + sign3 + "' in: " + ((TranslateState)index).ToString());
+                Debug.Log(language.ToString() + " not found '" + fullStop + "' in: " + ((TranslateState)index).ToString());
             }
-            else if ((lineEnd == sign3) || (lineEnd == sign4))
+            else if ((lineEnd == fullStop) || (lineEnd == fullStopFullWidth))
             {
-                if (baseEnd != sign3)
+                if (baseEnd != fullStop)
                 {
-                    Debug.Log(language.ToString() + " found '" + sign3 + "' in: " + ((TranslateState)index).ToString());
+                    Debug.Log(language.ToString() + " found '" + fullStop + "' in: " + ((TranslateState)index).ToString());
                 }
             }
         }
