@@ -96,7 +96,7 @@ public class Car : MonoBehaviour
             tracksTraveled = value;
             // Percent of tracks passed; tracks is zero if the road has exactly one track, which
             // makes this division by zero before the int cast.
-            PanelInterface.SetDistance((int)((float)tracksTraveled / (float)tracks * 100));
+            PanelInterface.SetDistance((int)((float)tracksTraveled / tracks * 100));
         }
     }
     public float Distance
@@ -404,13 +404,13 @@ public class Car : MonoBehaviour
     {
         // Signed yaw change since the last frame, wrapped to the -180..180 range to pick the
         // steering side.
-        float a = obj.eulerAngles.y - wheelRotation;
-        if (a >= 180)
-            a -= 360;
-        else if (a < -180)
-            a += 360;
+        float yawChange = obj.eulerAngles.y - wheelRotation;
+        if (yawChange >= 180)
+            yawChange -= 360;
+        else if (yawChange < -180)
+            yawChange += 360;
 
-        float angle = Parameters.Main.WheelAngle * (a >= 0 ? 1 : -1);
+        float angle = Parameters.Main.WheelAngle * (yawChange >= 0 ? 1 : -1);
 
         // Wheel angle peaks at mid-spline and returns to zero at both ends.
         angle *= splineProgress <= 0.5f ? splineProgress / 0.5f : (1 - splineProgress) / 0.5f;

@@ -219,5 +219,5 @@ public class AchievementData
 	/// Rounded percent of Count out of Total. Example: 3 of 8 gives 38. Total 0 gives a non-finite
 	/// value.
 	/// </summary>
-	public int Percentage { get { return Mathf.RoundToInt(100f * ((float)Count / (float)Total)); } }
+	public int Percentage { get { return Mathf.RoundToInt(100f * ((float)Count / Total)); } }
 }
