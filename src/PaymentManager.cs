@@ -85,9 +85,9 @@ public class PaymentManager : IStoreListener
 		Debug.Log("Could not connect to the Store: " + error);
 	}
 
-	public void OnPurchaseFailed(Product product, PurchaseFailureReason reason)
+	public void OnPurchaseFailed(Product i, PurchaseFailureReason p)
 	{
-		Debug.Log("Failed to make a purchase: " + reason);
+		Debug.Log("Failed to make a purchase: " + p);
 		purchaseResultCallback(false, string.Empty);
 	}
 

@@ -56,7 +56,7 @@ namespace UnityEngine.Purchasing
         void OnInitialized(IStoreController controller, IExtensionProvider extensions);
         void OnInitializeFailed(InitializationFailureReason error);
         PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
-        void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
+        void OnPurchaseFailed(Product i, PurchaseFailureReason p);
     }
 
     public interface IGooglePlayConfiguration : IStoreConfiguration
