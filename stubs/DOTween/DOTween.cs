@@ -85,25 +85,25 @@ namespace DG.Tweening
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         {
             float from = target.color.a;
-            return DOTween.To(target, duration, k => { var c = target.color; c.a = from + (endValue - from) * k; target.color = c; });
+            return DOTween.To(target, duration, k => { var c = target.color; c.a = Mathf.Lerp(from, endValue, k); target.color = c; });
         }
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
             float from = target.alpha;
-            return DOTween.To(target, duration, k => target.alpha = from + (endValue - from) * k);
+            return DOTween.To(target, duration, k => target.alpha = Mathf.Lerp(from, endValue, k));
         }
 
         public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration)
         {
             float from = target.anchoredPosition.x;
-            return DOTween.To(target, duration, k => target.anchoredPosition = new Vector2(from + (endValue - from) * k, target.anchoredPosition.y));
+            return DOTween.To(target, duration, k => target.anchoredPosition = new Vector2(Mathf.Lerp(from, endValue, k), target.anchoredPosition.y));
         }
 
         public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration)
         {
             float from = target.anchoredPosition.y;
-            return DOTween.To(target, duration, k => target.anchoredPosition = new Vector2(target.anchoredPosition.x, from + (endValue - from) * k));
+            return DOTween.To(target, duration, k => target.anchoredPosition = new Vector2(target.anchoredPosition.x, Mathf.Lerp(from, endValue, k)));
         }
 
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
